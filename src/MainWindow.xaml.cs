@@ -117,6 +117,7 @@ namespace BluetoothRemoteControlServiceMonitor
 
         private void btnSettings_Click(object sender, RoutedEventArgs e)
         {
+            System.Diagnostics.Process.Start("ms-settings:bluetooth");
         }
 
         private void btnAbout_Click(object sender, RoutedEventArgs e)
