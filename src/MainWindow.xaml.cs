@@ -91,8 +91,7 @@ namespace BluetoothRemoteControlServiceMonitor
 
         private void StartService()
         {
-            BluetoothRemoteControlService.BluetoothService bts = new BluetoothRemoteControlService.BluetoothService();
-            bts.StartService();
+            new BluetoothRemoteControlService.BluetoothService().StartService();
         }
 
         //Handles the drag of the window
